@@ -19,11 +19,16 @@ public class TestTechView1Tests(SiteFixture site) : IClassFixture<SiteFixture>
         Regex.Matches(html, @"<label>(\w+) <input name=""\w+"" id=""\w+"" type=""text""(?: value=""([^""]*)"")? />")
             .ToDictionary(m => m.Groups[1].Value, m => WebUtility.HtmlDecode(m.Groups[2].Value));
 
-    private async Task<Dictionary<string, string>> Send(HttpMethod method, string query, string? form)
+    private Task<HttpResponseMessage> Request(HttpMethod method, string query, string? form)
     {
         var request = new HttpRequestMessage(method, SiteFixture.PageUrl + query);
         if (form != null) request.Content = new StringContent(form, null, "application/x-www-form-urlencoded");
-        var response = await site.Client.SendAsync(request);
+        return site.Client.SendAsync(request);
+    }
+
+    private async Task<Dictionary<string, string>> Send(HttpMethod method, string query, string? form)
+    {
+        var response = await Request(method, query, form);
         Assert.Equal(HttpStatusCode.OK, response.StatusCode);
         var boxes = Boxes(await response.Content.ReadAsStringAsync());
         Assert.Equal(32, boxes.Count);
@@ -66,11 +71,7 @@ public class TestTechView1Tests(SiteFixture site) : IClassFixture<SiteFixture>
     public async Task ErrorInPageLoadIsLoggedAndRedirectsToErrorPage()
     {
         var marker = Guid.NewGuid().ToString("N")[..8];
-        var request = new HttpRequestMessage(HttpMethod.Get, SiteFixture.PageUrl)
-        {
-            Content = new StringContent("cname=%3Cb%3E" + marker, null, "application/x-www-form-urlencoded"),
-        };
-        var response = await site.Client.SendAsync(request);
+        var response = await Request(HttpMethod.Get, "", "cname=%3Cb%3E" + marker);
         Assert.Equal(HttpStatusCode.Found, response.StatusCode);
         Assert.Equal("/PaymentGateway/Error.aspx", response.Headers.Location?.OriginalString);
         var error = await site.Client.GetAsync(new Uri(new Uri(SiteFixture.PageUrl), "Error.aspx"));
